@@ -1,0 +1,38 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Covers the screen in one colour, runs an action while it is covered, then uncovers it.
+/// </summary>
+public class UIFade : UIBase
+{
+    Action m_onFadeIn;
+    float m_fadeOutTime;
+
+    public override void Initialize()
+    {
+        m_isInitialized = true;
+    }
+
+    public override void Close()
+    {
+        gameObject.SetActive(false);
+    }
+
+    public void DoFadeInOut(Color _color, float _fadeInTime, Action _onFadeIn, float _fadeOutTime)
+    {
+        checkInitialize();
+        m_onFadeIn = _onFadeIn;
+        m_fadeOutTime = _fadeOutTime;
+
+        GetComponent<UI2DSprite>().color = _color;
+        gameObject.SetActive(true);
+        Invoke("FadeInEnd", _fadeInTime);
+    }
+
+    void FadeInEnd()
+    {
+        m_onFadeIn();
+        Invoke("Close", m_fadeOutTime);
+    }
+}
