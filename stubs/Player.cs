@@ -127,17 +127,9 @@ public static class Player
         {
             Console.WriteLine("no object " + path);
         }
-        else
+        else if (!target.Send(method))
         {
-            bool found = false;
-            foreach (MonoBehaviour behaviour in target.m_components.OfType<MonoBehaviour>().ToList())
-            {
-                found |= behaviour.Send(method);
-            }
-            if (!found)
-            {
-                Console.WriteLine("no method " + method + " on " + path);
-            }
+            Console.WriteLine("no method " + method + " on " + path);
         }
     }
 

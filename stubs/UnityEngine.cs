@@ -108,8 +108,19 @@ namespace UnityEngine
         {
             if (activeInHierarchy)
             {
-                m_components.OfType<MonoBehaviour>().ToList().ForEach(behaviour => behaviour.Send(_methodName));
+                Send(_methodName);
             }
+        }
+
+        /// <summary>Calls the method on every script of this object, shown or hidden; false when none has it.</summary>
+        internal bool Send(string _methodName)
+        {
+            bool found = false;
+            foreach (MonoBehaviour behaviour in m_components.OfType<MonoBehaviour>().ToList())
+            {
+                found |= behaviour.Send(_methodName);
+            }
+            return found;
         }
     }
 
