@@ -141,16 +141,16 @@ public class UIGame : UIBase
         gameObject.SetActive(false);
     }
 
-    public void SetMove(int _moveConut)
+    public void SetMove(int _moveCount)
     {
         // Above 999 moves the font shrinks to 18 so four digits fit; it stays small until Open
         // sets 26 again.
-        if (_moveConut > 999)
+        if (_moveCount > 999)
         {
             m_lbMove.fontSize = 18;
         }
 
-        m_lbMove.text = _moveConut.ToString();
+        m_lbMove.text = _moveCount.ToString();
     }
 
     public void SetRecordTime(float _recordTime)
