@@ -45,7 +45,7 @@ public class UIHowToPlay : UIBase
 
         // Chartboost interstitials raise a blocking panel while they show, so taps cannot reach
         // the pages underneath.
-        TMonoSingleton<SPASAdManager>.Instance.ChartShowInterstitialOpenFunc(OepnTouchDisabled);
+        TMonoSingleton<SPASAdManager>.Instance.ChartShowInterstitialOpenFunc(OpenTouchDisabled);
         TMonoSingleton<SPASAdManager>.Instance.ChartShowInterstitialCloseFunc(CloseTouchDisabled);
         m_isInitialized = true;
         m_state = HowToState.kFirst;
@@ -151,7 +151,7 @@ public class UIHowToPlay : UIBase
 
     }
 
-    public void OepnTouchDisabled(ChartboostSDK.CBLocation location)
+    public void OpenTouchDisabled(ChartboostSDK.CBLocation location)
     {
         m_touchDisabled.SetActive(true);
     }
