@@ -7,9 +7,21 @@ public abstract class UIBase : MonoBehaviour, IUI
 {
     protected bool m_isInitialized;
 
-    public abstract void Initialize();
+    /// <summary>
+    /// By default a screen needs nothing set up beyond being marked initialized.
+    /// </summary>
+    public virtual void Initialize()
+    {
+        m_isInitialized = true;
+    }
 
-    public abstract void Close();
+    /// <summary>
+    /// By default closing a screen hides it.
+    /// </summary>
+    public virtual void Close()
+    {
+        gameObject.SetActive(false);
+    }
 
     /// <summary>
     /// A screen takes the back key only by overriding this.

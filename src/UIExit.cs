@@ -1,12 +1,1 @@
-public class UIExit : UIBase
-{
-    public override void Initialize()
-    {
-        m_isInitialized = true;
-    }
-
-    public override void Close()
-    {
-        gameObject.SetActive(false);
-    }
-}
+public class UIExit : UIBase { }

@@ -9,16 +9,6 @@ public class UIFade : UIBase
     Action m_onFadeIn;
     float m_fadeOutTime;
 
-    public override void Initialize()
-    {
-        m_isInitialized = true;
-    }
-
-    public override void Close()
-    {
-        gameObject.SetActive(false);
-    }
-
     public void DoFadeInOut(Color _color, float _fadeInTime, Action _onFadeIn, float _fadeOutTime)
     {
         checkInitialize();

@@ -3,16 +3,6 @@
 /// </summary>
 public class UISetting : UIBase
 {
-    public override void Initialize()
-    {
-        m_isInitialized = true;
-    }
-
-    public override void Close()
-    {
-        gameObject.SetActive(false);
-    }
-
     public void SetTouchEnable(bool _isEnable)
     {
         transform.FindChild("TouchDisabledPanel").gameObject.SetActive(!_isEnable);
